@@ -190,7 +190,7 @@ namespace SyvaNor
                         // An empty print string is reported as an error instead of printing a
                         // blank card.
                         if (logstr2 != "")
-                            mreturn = Printer.RexID_Krprint(x, y, logstr2, lf);
+                            mreturn = Printer.ZendeVex_Krprint(x, y, logstr2, lf);
                         else
                         {
                             Printer.RetMsg.Append("The print content is empty!");

@@ -20,8 +20,6 @@ namespace SyvaNor
         /// These delegate types match the helper signatures for Control.Invoke, so background
         /// threads can read or change controls on the UI thread.
         /// </summary>
-        public delegate int GETcomboxdele(ComboBox MBOX);
-
         /// <summary>
         /// The member values are set explicitly from 1 to 7, so renumbering or reordering them
         /// changes what an integer status code maps to.
@@ -37,21 +35,11 @@ namespace SyvaNor
             脱机 = 7
         }
 
-        public delegate bool deleGetcheckboxstate(CheckBox box);
-
         public delegate void delegate_display(string m, System.Drawing.Color s);
-
-        public delegate int delegetcomboxselectedindex(ComboBox box);
-
-        public delegate string delegettextboxstring(TextBox box);
 
         private delegate DialogResult delemessagere(IWin32Window owner, string msg);
 
         private delegate void delesetcheckboxstate(CheckBox box, bool state);
-
-        public delegate void delesetcomboxselectedindex(ComboBox box, int index);
-
-        public delegate void delesettextboxstring(TextBox box, string str);
 
         public delegate void deleshowmessagebox(IWin32Window owner, string str);
 

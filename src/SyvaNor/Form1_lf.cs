@@ -942,7 +942,7 @@ namespace SyvaNor
             {
                 if (mMainform.CheckPortOpen(RalreNo.Properties.Resources.notlinkreader))
                 {
-                    mthread = new Thread(autoevaluation);
+                    mthread = new Thread(proximityautoevaluation);
                     mthread.Start();
                 }
             }
