@@ -7,7 +7,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
@@ -48,21 +47,12 @@ namespace SyvaNor
         #endregion
 
         #region 批量写卡
-        //一次只运行一个卡片线程 (同 buttonreadother_Click)
+        //同 StartCardWork，新线程开始前复位停止标志
         private void StartBatchThread(Button b, ThreadStart job)
         {
-            b.Enabled = false;
             if (mthread == null || !mthread.IsAlive)
-            {
-                if (mMainform.CheckPortOpen(Resources.notlinkreader))
-                {
-                    mthreadcanceller.Reset();
-                    mthread = new Thread(job);
-                    mthread.Start();
-                }
-            }
-            Thread.Sleep(500);
-            b.Enabled = true;
+                mthreadcanceller.Reset();
+            StartCardWork(b, job);
         }
 
         private void button_importexcel_Click(object sender, EventArgs e)
@@ -84,7 +74,10 @@ namespace SyvaNor
                 return false;
             }
             batchcodetable = dt;
+            //绑定时不自动调整列宽 (Mono 的 DataGridView 在绑定中调整列宽会越界)
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dataGridView1.DataSource = batchcodetable;
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             mMainform.DisplayOut(dt.Rows.Count + " rows were imported!", Color.Blue);
             return true;
         }
@@ -120,8 +113,7 @@ namespace SyvaNor
             foreach (string tag in fmt.showitems.Keys)
             {
                 ulong v;
-                int bits = fmt.showitems[tag].Count;
-                if (!batchcodetable.Columns.Contains(tag) || !ulong.TryParse(Convert.ToString(row[tag]).Trim(), fmt.HEX ? NumberStyles.HexNumber : NumberStyles.None, null, out v) || (bits < 64 && (v >> bits) != 0))
+                if (!batchcodetable.Columns.Contains(tag) || !ParseLayoutValue(fmt, tag, Convert.ToString(row[tag]).Trim(), out v))
                 {
                     mMainform.DisplayOut("Row " + (i + 1) + ": " + tag + " does not fit the Format " + fmt.FormatName + "!", Color.Red);
                     return false;
@@ -259,7 +251,7 @@ namespace SyvaNor
                 Dictionary<string, ulong> values;
                 if (ReadByLayout(fmt, out values))
                 {
-                    string line = fmt.FormatName + "," + string.Join(",", values.Select(kv => kv.Key + ":" + (fmt.HEX ? kv.Value.ToString("X") : kv.Value.ToString())));
+                    string line = LayoutLog(fmt, values);
                     if (line != last)
                     {
                         File.AppendAllText(path, line + Environment.NewLine);

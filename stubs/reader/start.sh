@@ -12,10 +12,11 @@ DIR=$(cd "$1" && pwd)
 gcc -shared -fPIC -o "$DIR/libptyserial.so" "$HERE/ptyserial.c" -Wl,--no-as-needed /usr/lib/libMonoPosixHelper.so
 sed "s#target=\"\$mono_libdir/libMonoPosixHelper.so\"#target=\"$DIR/libptyserial.so\"#" /etc/mono/config > "$DIR/mono-config"
 
-if ! dotnet build "$HERE/ReaderStandIn.csproj" -nologo -v q > "$DIR/reader-build.log" 2>&1; then
+EXE="$HERE/bin/Debug/net48/ReaderStandIn.exe"
+# LFEncoder.slnx builds the stand-in; build it here only when that has not happened
+if [ ! -f "$EXE" ] && ! dotnet build "$HERE/ReaderStandIn.csproj" -nologo -v q > "$DIR/reader-build.log" 2>&1; then
   cat "$DIR/reader-build.log"; exit 1
 fi
-EXE=$(ls "$HERE"/bin/Debug/net48/ReaderStandIn.exe)
 
 [ -f "$DIR/card.json" ] || cat > "$DIR/card.json" <<'CARD'
 {"lf_type":"","lf_data":"","chip":1,"locked":false,"readonly":false,"password":"00000000",
