@@ -3,25 +3,17 @@
 source "$(dirname "$0")/stand-ins.sh" || exit 1
 trap stop_stand_ins EXIT
 EXE=src/bin/Debug/net48/LFEncoder.exe
-# 用户设置的默认值 / user-setting defaults: the cloud and the reader port of the stand-ins
-python3 - "$EXE.config" "$LFENC_CLOUD" "$LFENC_PORT" <<'PY'
-import sys, re
-path, url, port = sys.argv[1:]
-try:
-    s = open(path).read()
-except IOError:
-    s = '<?xml version="1.0" encoding="utf-8"?>\n<configuration>\n</configuration>\n'
-s = re.sub(r'\s*<configSections>.*?</configSections>|\s*<userSettings>.*?</userSettings>', '', s, flags=re.S)
-sections = ('<configSections><sectionGroup name="userSettings" type="System.Configuration.UserSettingsGroup, System, '
-            'Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"><section name="RalreNo.Properties.Settings" '
-            'type="System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, '
-            'PublicKeyToken=b77a5c561934e089" allowExeDefinition="MachineToLocalUser" requirePermission="false" />'
-            '</sectionGroup></configSections>')
-values = ('<userSettings><RalreNo.Properties.Settings>'
-          '<setting name="api_url" serializeAs="String"><value>%s</value></setting>'
-          '<setting name="portname" serializeAs="String"><value>%s</value></setting>'
-          '</RalreNo.Properties.Settings></userSettings>') % (url, port)
-s = s.replace('<configuration>', '<configuration>' + sections + values, 1)
-open(path, 'w').write(s)
+# 用户设置 / user settings, where Mono keeps them for this exe: the cloud and the reader port of the stand-ins
+python3 - "$ROOT/$EXE" "$LFENC_CLOUD" "$LFENC_PORT" <<'PY'
+import hashlib, os, re, sys
+exe, url, port = sys.argv[1:]
+d = os.path.expanduser("~/.local/share/SyvaNor/LFEncoder.exe_Url_" + hashlib.sha1(("file://" + exe).encode()).hexdigest())
+os.makedirs(d, exist_ok=True)
+path = os.path.join(d, "user.config")
+s = open(path).read() if os.path.exists(path) else "<configuration><userSettings><RalreNo.Properties.Settings></RalreNo.Properties.Settings></userSettings></configuration>"
+for name, value in (("api_url", url), ("portname", port)):
+    s = re.sub(r'\s*<setting name="%s".*?</setting>' % name, "", s, flags=re.S)
+    s = s.replace("<RalreNo.Properties.Settings>", '<RalreNo.Properties.Settings><setting name="%s" serializeAs="String"><value>%s</value></setting>' % (name, value), 1)
+open(path, "w").write(s)
 PY
 $MONO "$EXE"

@@ -210,7 +210,17 @@ namespace SyvaNor
                 string log = LayoutLog(fmt, cards);
                 SetTextBoxString(textBox_nowprintno, cards.ContainsKey("Card Number") ? FieldText(fmt, cards["Card Number"]) : "");
                 Printer.RetMsg.Clear();
-                uint ret = RexidProgramAndPrint(mMainform.reader, Settings.Default.printer, fmt, fmt.CardType, log, GetCheckBoxState(checkBox_printlock), cards, row);
+                uint ret;
+                try
+                {
+                    ret = RexidProgramAndPrint(mMainform.reader, Settings.Default.printer, fmt, fmt.CardType, log, GetCheckBoxState(checkBox_printlock), cards, row);
+                }
+                catch (Exception ex)
+                {
+                    //打印机驱动/打印队列的异常（如此机没有 Windows 打印队列）只结束本次运行，不让程序退出
+                    Printer.RetMsg.Append(ex.Message);
+                    ret = uint.MaxValue;
+                }
                 if (ret != 0)
                 {
                     mMainform.DisplayOut("Row " + (i + 1) + " failed! Code:" + ret + " " + Printer.RetMsg, Color.Red);

@@ -22,6 +22,12 @@ namespace LFEncoder.Tests
         public BatchTests()
         {
             TestHost.Start();
+            // the batch tab is shown, as a user clicks its buttons there
+            TestHost.Ui(() =>
+            {
+                TestHost.Field<TabControl>("tabControl1").SelectedTab = TestHost.Field<TabPage>("tabPage_HDProx");
+                TestHost.Field<TabControl>("tabControl2").SelectedTab = TestHost.Field<TabPage>("tabPage_batch");
+            });
             fmt = TestHost.Lf.LoadLayoutByTitle(Title);
             Assert.NotNull(fmt);
         }
@@ -123,6 +129,8 @@ namespace LFEncoder.Tests
             Import(new ulong[] { 22, 2001 });
             TestHost.Click(B("button_batchwrite"));
             Assert.Equal("", Programmed(0));
+            Assert.Contains("Row 1 was not written", TestHost.LogText());
+            Assert.Contains(TestHost.Dialogs, d => d != null && d.Contains("balance"));
         }
 
         [Fact]
@@ -133,6 +141,7 @@ namespace LFEncoder.Tests
             Import(new ulong[] { 256, 1 });   // 8-bit facility code
             TestHost.Click(B("button_batchwrite"));
             Assert.Equal("", Programmed(0));
+            Assert.Contains("Facility Code does not fit", TestHost.LogText());
             Assert.Equal(Raw(1, 1), TestHost.Card["lf_data"].ToString(), ignoreCase: true);
         }
 

@@ -17,6 +17,14 @@ namespace RalreNo.Properties
             get { return defaultInstance; }
         }
 
+        //Mono 保存时把仍为默认值的设置写成空值，下次读回来就丢了默认值：保存前把每项重新赋值一次
+        public override void Save()
+        {
+            foreach (SettingsProperty p in Properties)
+                this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         //格式文件目录
         [UserScopedSetting, DefaultSettingValue("")]
         public string layoutdir { get { return (string)this["layoutdir"]; } set { this["layoutdir"] = value; } }
