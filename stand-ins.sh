@@ -16,12 +16,13 @@ for d in src/bin/Debug/net48 tests/LFEncoder.Tests/bin/Debug/net48; do
 done
 bash stubs/reader/start.sh "$W" || return 1
 if [ -z "$DISPLAY" ]; then
-    Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & PIDS+=($!)
-    export DISPLAY=:99
+    n=99; while [ -e /tmp/.X11-unix/X$n ] || [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+    Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & PIDS+=($!)
+    export DISPLAY=:$n
     sleep 1
 fi
 CLOUD_PORT=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1",0)); print(s.getsockname()[1])')
 mono stubs/cloud/bin/Debug/net48/CloudStandIn.exe "http://127.0.0.1:$CLOUD_PORT/" stubs/cloud/cloud-data.json >"$W/cloud.log" 2>&1 & PIDS+=($!)
 export LFENC_CLOUD="http://127.0.0.1:$CLOUD_PORT/api/" LFENC_PORT="$W/ttyB" LFENC_CARD="$W/card.json"
 MONO="mono --config $W/mono-config"
-for i in $(seq 50); do curl -s -o /dev/null "http://127.0.0.1:$CLOUD_PORT/" && break; sleep 0.2; done
+for i in $(seq 150); do curl -s -o /dev/null "http://127.0.0.1:$CLOUD_PORT/" && break; sleep 0.2; done

@@ -3,4 +3,4 @@
 source "$(dirname "$0")/stand-ins.sh" || exit 1
 trap stop_stand_ins EXIT
 $MONO "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/LFEncoder.Tests/bin/Debug/net48/LFEncoder.Tests.dll -noshadow
+    tests/LFEncoder.Tests/bin/Debug/net48/LFEncoder.Tests.dll -noshadow -noappdomain

@@ -35,14 +35,17 @@ namespace SyvaNor
             ((Button)sender).Enabled = true;
         }
 
+        // The boxes are taken from panel1 here on the UI thread: nums is also refilled by the Program & Print tab's layout.
         private void button_userdefinedread_Click(object sender, EventArgs e)
         {
-            StartCardWork(sender, Readuserdefined);
+            TextBox[] boxes = panel1.Controls.OfType<TextBox>().ToArray();
+            StartCardWork(sender, () => Readuserdefined(boxes));
         }
 
         private void button_userdefinedwrite_Click(object sender, EventArgs e)
         {
-            StartCardWork(sender, Writeuserdefined);
+            TextBox[] boxes = panel1.Controls.OfType<TextBox>().ToArray();
+            StartCardWork(sender, () => Writeuserdefined(boxes));
         }
 
         private void button_manualanalysis_Click(object sender, EventArgs e)
@@ -206,12 +209,11 @@ namespace SyvaNor
         }
 
         //worker of button_userdefinedread
-        private void Readuserdefined()
+        private void Readuserdefined(TextBox[] boxes)
         {
             UserDefinedFormat fmt = muserdefineobj;
-            TextBox[] boxes = nums;
             Dictionary<string, ulong> values;
-            if (fmt == null)
+            if (fmt == null || boxes.Length != fmt.showitems.Count)
             {
                 mMainform.DisplayOut("Please select a format first!", Color.Red);
                 return;
@@ -232,11 +234,10 @@ namespace SyvaNor
         }
 
         //worker of button_userdefinedwrite
-        private void Writeuserdefined()
+        private void Writeuserdefined(TextBox[] boxes)
         {
             UserDefinedFormat fmt = muserdefineobj;
-            TextBox[] boxes = nums;
-            if (fmt == null)
+            if (fmt == null || boxes.Length != fmt.showitems.Count)
             {
                 MessageBoxShow(this, "Please select a format first!");
                 mMainform.DisplayOut("Please select a format first!", Color.Red);

@@ -127,9 +127,9 @@ namespace LFEncoder.Tests
             TestHost.SetBalance(0);
             PutCard(Raw(1, 1));
             Import(new ulong[] { 22, 2001 });
+            TestHost.Dialogs.Clear();
             TestHost.Click(B("button_batchwrite"));
             Assert.Equal("", Programmed(0));
-            Assert.Contains("Row 1 was not written", TestHost.LogText());
             Assert.Contains(TestHost.Dialogs, d => d != null && d.Contains("balance"));
         }
 

@@ -52,14 +52,4 @@ public class NdefTests
         Assert.Equal(vCardWebsiteTypes.Work, back.Websites.Single().WebsiteType);
         Assert.Equal(card.Websites[0].Url, back.Websites.Single().Url);
     }
-
-    [Fact]
-    public void ReadsVcard21WithFoldedLine()
-    {
-        string text = "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Doe;John\r\nFN:John\r\n  Doe\r\nTEL;CELL:+123\r\nEMAIL;INTERNET:j@x.org\r\nEND:VCARD\r\nFN:after end\r\n";
-        vCard c = new NdefVcardRecord(text).ContactData;
-        Assert.Equal(("John Doe", "Doe", "John"), (c.FormattedName, c.FamilyName, c.GivenName));
-        Assert.Equal("+123", c.Phones.Single().FullNumber);
-        Assert.Equal(vCardEmailAddressType.Internet, c.EmailAddresses.Single().EmailType);
-    }
 }

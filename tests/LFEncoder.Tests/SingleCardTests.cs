@@ -27,8 +27,9 @@ namespace LFEncoder.Tests
         static void Set(string box, string text) { TestHost.Ui(() => F<Control>(box).Text = text); }
         static string Text(string box) { return TestHost.Ui(() => F<Control>(box).Text); }
         static void Click(string button) { TestHost.Click(F<Button>(button)); }
-        static void Tab(string page) { TestHost.Ui(() => F<TabControl>("tabControl2").SelectedTab = F<TabPage>(page)); }
-        static string NewLog(Action a) { int n = TestHost.LogText().Length; a(); return TestHost.LogText().Substring(n); }
+        static void Tab(string page) { TestHost.Ui(() => { F<TabControl>("tabControl1").SelectedTab = F<TabPage>("tabPage_HDProx"); F<TabControl>("tabControl2").SelectedTab = F<TabPage>(page); }); }
+        static TextBox[] Boxes() { return F<Panel>("panel1").Controls.OfType<TextBox>().ToArray(); }
+        static string NewLog(Action a) { int n = TestHost.LogText().Length; a(); System.Console.WriteLine("DBG dialogs=" + string.Join("|", TestHost.Dialogs) + " log=" + TestHost.LogText().Substring(n).Replace("\n", " ## ") + " alive=" + TestHost.Lf.mthread?.IsAlive + " vis=" + TestHost.Ui(() => F<Button>("button_userdefinedwrite").CanSelect)); return TestHost.LogText().Substring(n); }
 
         //selects the 26-bit layout through the drop-down's handlers and fills its two boxes
         static void Layout26(string fc, string cn)
@@ -37,7 +38,7 @@ namespace LFEncoder.Tests
             var combo = F<ComboBox>("comboBox_userdefinedformat");
             TestHost.Call("comboBox_userdefinedformat_DropDown", combo, EventArgs.Empty);
             TestHost.Ui(() => combo.SelectedIndex = combo.Items.IndexOf("HID H10301 26-bit"));
-            TestHost.Ui(() => { TestHost.Lf.nums[0].Text = fc; TestHost.Lf.nums[1].Text = cn; });
+            TestHost.Ui(() => { Boxes()[0].Text = fc; Boxes()[1].Text = cn; });
         }
 
         [Fact]
@@ -50,9 +51,9 @@ namespace LFEncoder.Tests
             Assert.Equal(Utils.byteToHexStr(HIDCode.FormatToH10301(12, 345)), ((string)TestHost.Card["lf_data"]).ToUpper());
             Assert.Equal("Credits: 4", TestHost.Ui(() => ((Label)typeof(Form_Main).GetField("label_credit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestHost.Main)).Text));
 
-            TestHost.Ui(() => { TestHost.Lf.nums[0].Text = ""; TestHost.Lf.nums[1].Text = ""; });
+            TestHost.Ui(() => { Boxes()[0].Text = ""; Boxes()[1].Text = ""; });
             Click("button_userdefinedread");
-            Assert.Equal(new[] { "12", "345" }, TestHost.Ui(() => TestHost.Lf.nums.Select(b => b.Text).ToArray()));
+            Assert.Equal(new[] { "12", "345" }, TestHost.Ui(() => Boxes().Select(b => b.Text).ToArray()));
         }
 
         [Fact]

@@ -78,10 +78,17 @@ namespace LFEncoder.Tests
         /// <summary>Clicks like a user (a message box the handler opens is closed), then waits for the card thread.</summary>
         public static void Click(Button b)
         {
-            IAsyncResult ar = Main.BeginInvoke(new Action(() => b.PerformClick()));
+            UiClosingDialogs(() => { b.PerformClick(); return true; });
+            WaitWorker();
+        }
+
+        /// <summary>Runs f on the UI thread, closing the message boxes it opens meanwhile.</summary>
+        public static T UiClosingDialogs<T>(Func<T> f)
+        {
+            IAsyncResult ar = Main.BeginInvoke(f);
             while (!ar.AsyncWaitHandle.WaitOne(300))
                 CloseDialogs();
-            WaitWorker();
+            return (T)Main.EndInvoke(ar);
         }
 
         /// <summary>Waits until Form1_lf's card thread ends, closing (answering No to) message boxes meanwhile.</summary>
