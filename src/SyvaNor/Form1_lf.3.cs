@@ -100,40 +100,7 @@ namespace SyvaNor
             // never succeeds, so it uses up every attempt and then ends in the failure branch.
             while (trys > 0)
             {
-                switch (muserformat.CardType)
-                {
-                    case "HID":
-                        // A 6-byte payload uses the short HID writer. Any other length goes to the
-                        // long-format writer.
-                        if (toWriteData.Length == 6)
-                            ret = WGIDWriteRawData(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);//programming
-                        else
-                            ret = WriteLongWGIDRawData(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);//programming
-                        break;
-                    case "AWID":
-                        // For AWID the first byte is passed on its own and the remaining bytes are
-                        // copied as the code. toWriteData must hold at least one byte, or the
-                        // array length goes negative and this throws.
-                        var awidcode = new byte[toWriteData.Length - 1];
-                        Array.Copy(toWriteData, 1, awidcode, 0, awidcode.Length);
-                        ret = AWIDWriteID(passlength, WritePw == 0 ? false : true, passhex, mlockflag == 0 ? false : true, toWriteData[0], awidcode, type, log, muserformat.layoutidandtile.id);
-                        break;
-                    case "INDALA":
-                        ret = WriteINDAPSKID(WritePw == 0 ? false : true, passhex, mlockflag == 0 ? false : true, toWriteData, type, log, muserformat.layoutidandtile.id);
-                        break;
-                    case "IOPROX":
-                        ret = WriteIOProxID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);
-                        break;
-                    case "CASIRUSCO":
-                        ret = WriteCasiRusicID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);
-                        break;
-                    case "EMID":
-                        ret = WriteEMID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log);
-                        break;
-                    default:
-                        ret = false;
-                        break;
-                }
+                ret = WriteLayoutData(muserformat, toWriteData, passlength, WritePw, passhex, mlockflag, type, log);
                 trys--;
                 if (ret)
                     break;
@@ -495,6 +462,46 @@ namespace SyvaNor
                 else
                     return uint.MaxValue;
             }
+        }
+        //按卡类型写入格式数据 / writes a layout's data with the writer of its card type
+        private bool WriteLayoutData(UserDefinedFormat muserformat, byte[] toWriteData, byte passlength, byte WritePw, byte[] passhex, byte mlockflag, string type, string log)
+        {
+            bool ret;
+            switch (muserformat.CardType)
+            {
+                case "HID":
+                    // A 6-byte payload uses the short HID writer. Any other length goes to the
+                    // long-format writer.
+                    if (toWriteData.Length == 6)
+                        ret = WGIDWriteRawData(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);//programming
+                    else
+                        ret = WriteLongWGIDRawData(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);//programming
+                    break;
+                case "AWID":
+                    // For AWID the first byte is passed on its own and the remaining bytes are
+                    // copied as the code. toWriteData must hold at least one byte, or the
+                    // array length goes negative and this throws.
+                    var awidcode = new byte[toWriteData.Length - 1];
+                    Array.Copy(toWriteData, 1, awidcode, 0, awidcode.Length);
+                    ret = AWIDWriteID(passlength, WritePw == 0 ? false : true, passhex, mlockflag == 0 ? false : true, toWriteData[0], awidcode, type, log, muserformat.layoutidandtile.id);
+                    break;
+                case "INDALA":
+                    ret = WriteINDAPSKID(WritePw == 0 ? false : true, passhex, mlockflag == 0 ? false : true, toWriteData, type, log, muserformat.layoutidandtile.id);
+                    break;
+                case "IOPROX":
+                    ret = WriteIOProxID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);
+                    break;
+                case "CASIRUSCO":
+                    ret = WriteCasiRusicID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log, muserformat.layoutidandtile.id);
+                    break;
+                case "EMID":
+                    ret = WriteEMID(passlength, WritePw, passhex, mlockflag, toWriteData, type, log);
+                    break;
+                default:
+                    ret = false;
+                    break;
+            }
+            return ret;
         }
         //将单个格式转换为合成字符
         public string GetPrintString(UserDefinedFormat muserf, Dictionary<string, ulong> CARDS, DataRow datarow)

@@ -144,33 +144,6 @@ namespace SyvaNor
             return true;
         }
 
-        //writes a layout's data with the writer wrapper of its card type (the wrappers charge the layout's credits)
-        private bool WriteLayoutData(UserDefinedFormat fmt, byte[] data, byte WritePw, byte[] passhex, byte mlockflag, string type, string log)
-        {
-            int layid = fmt.layoutidandtile.id;
-            switch (fmt.CardType)
-            {
-                case "HID":
-                    if (data.Length == 6)
-                        return WGIDWriteRawData(0, WritePw, passhex, mlockflag, data, type, log, layid);
-                    return WriteLongWGIDRawData(0, WritePw, passhex, mlockflag, data, type, log, layid);
-                case "AWID":
-                    var awidcode = new byte[data.Length - 1];
-                    Array.Copy(data, 1, awidcode, 0, awidcode.Length);
-                    return AWIDWriteID(0, WritePw == 1, passhex, mlockflag == 1, data[0], awidcode, type, log, layid);
-                case "INDALA":
-                    return WriteINDAPSKID(WritePw == 1, passhex, mlockflag == 1, data, type, log, layid);
-                case "IOPROX":
-                    return WriteIOProxID(0, WritePw, passhex, mlockflag, data, type, log, layid);
-                case "CASIRUSCO":
-                    return WriteCasiRusicID(0, WritePw, passhex, mlockflag, data, type, log, layid);
-                case "EMID":
-                    return WriteEMID(0, WritePw, passhex, mlockflag, data, type, log);
-                default:
-                    return false;
-            }
-        }
-
         //after a successful write: read-only, then ePrint
         private void AfterWrite(bool readonlyafter, bool eprint, string fc, string cardno, string style)
         {
@@ -197,7 +170,7 @@ namespace SyvaNor
                 return false;
             string log = LayoutLog(fmt, cards);
             byte[] data = fmt.FormatToUserDefinedFormat(cards);
-            if (data == null || !WriteLayoutData(fmt, data, WritePw, passhex, lockflag ? (byte)1 : (byte)0, fmt.CardType, log))
+            if (data == null || !WriteLayoutData(fmt, data, 0, WritePw, passhex, lockflag ? (byte)1 : (byte)0, fmt.CardType, log))
             {
                 mMainform.DisplayOut("Write failed! " + log, Color.Red);
                 return false;

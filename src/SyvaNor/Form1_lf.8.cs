@@ -49,6 +49,13 @@ namespace SyvaNor
             textBoxBLOCK0.Text = config.ToString("X8");
         }
 
+        //块0..7 的勾选框和数据框
+        private void GetBlockControls(out CheckBox[] checks, out TextBox[] texts)
+        {
+            checks = new CheckBox[] { checkBox_block0, checkBox_block1, checkBox_block2, checkBox_block3, checkBox_block4, checkBox_block5, checkBox_block6, checkBox_block7 };
+            texts = new TextBox[] { textBoxBLOCK0, textBoxBLOCK1, textBoxBLOCK2, textBoxBLOCK3, textBoxBLOCK4, textBoxBLOCK5, textBoxBLOCK6, textBoxBLOCK7 };
+        }
+
         //块访问密码选项：不用密码时 pwd 0；无效密码提示并返回 false
         private bool GetBlockPassword(out byte pwd, out byte[] password)
         {
@@ -66,8 +73,9 @@ namespace SyvaNor
 
         private void buttonreadblock_Click(object sender, EventArgs e)
         {
-            CheckBox[] checks = { checkBox_block0, checkBox_block1, checkBox_block2, checkBox_block3, checkBox_block4, checkBox_block5, checkBox_block6, checkBox_block7 };
-            TextBox[] texts = { textBoxBLOCK0, textBoxBLOCK1, textBoxBLOCK2, textBoxBLOCK3, textBoxBLOCK4, textBoxBLOCK5, textBoxBLOCK6, textBoxBLOCK7 };
+            CheckBox[] checks;
+            TextBox[] texts;
+            GetBlockControls(out checks, out texts);
             StartCardWork(sender, delegate
             {
                 byte pwd;
@@ -92,8 +100,9 @@ namespace SyvaNor
 
         private void buttonwriteblock_Click(object sender, EventArgs e)
         {
-            CheckBox[] checks = { checkBox_block0, checkBox_block1, checkBox_block2, checkBox_block3, checkBox_block4, checkBox_block5, checkBox_block6, checkBox_block7 };
-            TextBox[] texts = { textBoxBLOCK0, textBoxBLOCK1, textBoxBLOCK2, textBoxBLOCK3, textBoxBLOCK4, textBoxBLOCK5, textBoxBLOCK6, textBoxBLOCK7 };
+            CheckBox[] checks;
+            TextBox[] texts;
+            GetBlockControls(out checks, out texts);
             StartCardWork(sender, delegate
             {
                 byte pwd;

@@ -26,10 +26,12 @@ namespace LFEncoder.Tests
         static T F<T>(string name) { return TestHost.Field<T>(name); }
         static void Set(string box, string text) { TestHost.Ui(() => F<Control>(box).Text = text); }
         static string Text(string box) { return TestHost.Ui(() => F<Control>(box).Text); }
-        static void Click(string button) { TestHost.Click(F<Button>(button)); }
+        //a message box left open by an earlier test disables the form, and PerformClick then does nothing
+        static void Click(string button) { TestHost.CloseDialogs(); TestHost.Click(F<Button>(button)); }
         static void Tab(string page) { TestHost.Ui(() => { F<TabControl>("tabControl1").SelectedTab = F<TabPage>("tabPage_HDProx"); F<TabControl>("tabControl2").SelectedTab = F<TabPage>(page); }); }
         static TextBox[] Boxes() { return F<Panel>("panel1").Controls.OfType<TextBox>().ToArray(); }
-        static string NewLog(Action a) { int n = TestHost.LogText().Length; a(); System.Console.WriteLine("DBG dialogs=" + string.Join("|", TestHost.Dialogs) + " log=" + TestHost.LogText().Substring(n).Replace("\n", " ## ") + " alive=" + TestHost.Lf.mthread?.IsAlive + " vis=" + TestHost.Ui(() => F<Button>("button_userdefinedwrite").CanSelect)); return TestHost.LogText().Substring(n); }
+        static string Credits() { return TestHost.Ui(() => ((Label)typeof(Form_Main).GetField("label_credit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestHost.Main)).Text); }
+        static string NewLog(Action a) { int n = TestHost.LogText().Length; a(); return TestHost.LogText().Substring(n); }
 
         //selects the 26-bit layout through the drop-down's handlers and fills its two boxes
         static void Layout26(string fc, string cn)
@@ -49,7 +51,7 @@ namespace LFEncoder.Tests
             Assert.Contains("Write successfully!", NewLog(() => Click("button_userdefinedwrite")));
             Assert.Equal("HID", (string)TestHost.Card["lf_type"]);
             Assert.Equal(Utils.byteToHexStr(HIDCode.FormatToH10301(12, 345)), ((string)TestHost.Card["lf_data"]).ToUpper());
-            Assert.Equal("Credits: 4", TestHost.Ui(() => ((Label)typeof(Form_Main).GetField("label_credit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestHost.Main)).Text));
+            Assert.Equal("Credits: 4", Credits());
 
             TestHost.Ui(() => { Boxes()[0].Text = ""; Boxes()[1].Text = ""; });
             Click("button_userdefinedread");
@@ -69,6 +71,7 @@ namespace LFEncoder.Tests
             TestHost.Dialogs.Clear();
             Assert.Contains("Write failed!", NewLog(() => Click("button_userdefinedwrite")));
             Assert.Contains(TestHost.Dialogs, d => d.Contains("balance is running low"));
+            Assert.Equal("Credits: 0", Credits());
         }
 
         [Fact]

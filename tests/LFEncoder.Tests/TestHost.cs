@@ -78,6 +78,7 @@ namespace LFEncoder.Tests
         /// <summary>Clicks like a user (a message box the handler opens is closed), then waits for the card thread.</summary>
         public static void Click(Button b)
         {
+            CloseDialogs();
             UiClosingDialogs(() => { b.PerformClick(); return true; });
             WaitWorker();
         }
