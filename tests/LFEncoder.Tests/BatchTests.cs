@@ -23,11 +23,7 @@ namespace LFEncoder.Tests
         {
             TestHost.Start();
             // the batch tab is shown, as a user clicks its buttons there
-            TestHost.Ui(() =>
-            {
-                TestHost.Field<TabControl>("tabControl1").SelectedTab = TestHost.Field<TabPage>("tabPage_HDProx");
-                TestHost.Field<TabControl>("tabControl2").SelectedTab = TestHost.Field<TabPage>("tabPage_batch");
-            });
+            TestHost.ShowTab("tabPage_HDProx", "tabPage_batch");
             fmt = TestHost.Lf.LoadLayoutByTitle(Title);
             Assert.NotNull(fmt);
         }
@@ -59,19 +55,6 @@ namespace LFEncoder.Tests
         string Raw(ulong fc, ulong cn)
         {
             return Utils.byteToHexStr(fmt.FormatToUserDefinedFormat(new Dictionary<string, ulong> { { "Facility Code", fc }, { "Card Number", cn } }));
-        }
-
-        // a writable chip holding the given HID data
-        static void PutCard(string raw)
-        {
-            var c = TestHost.Card;
-            c["lf_type"] = "HID";
-            c["lf_data"] = raw;
-            c["chip"] = 1;
-            c["locked"] = false;
-            c["readonly"] = false;
-            c["password"] = "00000000";
-            TestHost.Card = c;
         }
 
         static string Programmed(int i)
@@ -108,7 +91,7 @@ namespace LFEncoder.Tests
         public void BatchWrite_TwoRows_ThenNoneLeft()
         {
             TestHost.SetBalance(10);
-            PutCard(Raw(1, 1));
+            TestHost.PutCard("HID", Raw(1, 1));
             Import(new ulong[] { 20, 1001 }, new ulong[] { 21, 1002 });
             TestHost.Click(B("button_batchwrite"));
             Assert.NotEqual("", Programmed(0));
@@ -125,7 +108,7 @@ namespace LFEncoder.Tests
         public void BatchWrite_NoCredit_RowStaysUnprogrammed()
         {
             TestHost.SetBalance(0);
-            PutCard(Raw(1, 1));
+            TestHost.PutCard("HID", Raw(1, 1));
             Import(new ulong[] { 22, 2001 });
             TestHost.Dialogs.Clear();
             TestHost.Click(B("button_batchwrite"));
@@ -137,7 +120,7 @@ namespace LFEncoder.Tests
         public void BatchWrite_RowNotFittingLayout_IsRefused()
         {
             TestHost.SetBalance(10);
-            PutCard(Raw(1, 1));
+            TestHost.PutCard("HID", Raw(1, 1));
             Import(new ulong[] { 256, 1 });   // 8-bit facility code
             TestHost.Click(B("button_batchwrite"));
             Assert.Equal("", Programmed(0));
@@ -149,11 +132,11 @@ namespace LFEncoder.Tests
         public void AutoWrite_CardAfterCard_StopsOnStop()
         {
             TestHost.SetBalance(10);
-            PutCard(Raw(1, 1));
+            TestHost.PutCard("HID", Raw(1, 1));
             Import(new ulong[] { 30, 3001 }, new ulong[] { 30, 3002 }, new ulong[] { 30, 3003 });
             TestHost.Ui(() => B("button_batautowrite").PerformClick());
             Wait(() => Programmed(0) != "");
-            PutCard(Raw(1, 1));   // the next card
+            TestHost.PutCard("HID", Raw(1, 1));   // the next card
             Wait(() => Programmed(1) != "");
             Thread.Sleep(1500);   // same card stays on the reader: nothing more is written
             Assert.Equal("", Programmed(2));
@@ -170,7 +153,7 @@ namespace LFEncoder.Tests
         public void BatchRead_TwoCards_TwoLines()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-            PutCard(Raw(40, 4001));
+            TestHost.PutCard("HID", Raw(40, 4001));
             TestHost.Call("comboBox_batchreadselectformat_DropDown", null, EventArgs.Empty);
             TestHost.Ui(() =>
             {
@@ -182,7 +165,7 @@ namespace LFEncoder.Tests
 
             TestHost.Ui(() => B("button_batchstartread").PerformClick());
             Wait(() => Lines(file) == 1);
-            PutCard(Raw(40, 4002));
+            TestHost.PutCard("HID", Raw(40, 4002));
             Wait(() => Lines(file) == 2);
             Thread.Sleep(1000);
             TestHost.Click(B("button_batchstopread"));

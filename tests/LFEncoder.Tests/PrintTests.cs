@@ -14,18 +14,13 @@ namespace LFEncoder.Tests
     {
         const string Title = "HID H10301 26-bit";
         readonly string printerlog = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
-        TabPage lasttab;
 
         public PrintTests()
         {
             TestHost.Start();
             Environment.SetEnvironmentVariable("PRINTER_LOG", printerlog);
             // on the tab (its buttons click only when shown), the layout chosen in the combo fills panel2 with its field boxes
-            TestHost.Ui(() =>
-            {
-                lasttab = TestHost.Field<TabControl>("tabControl1").SelectedTab;
-                TestHost.Field<TabControl>("tabControl1").SelectedTab = TestHost.Field<TabPage>("tabPage1");
-            });
+            TestHost.ShowTab("tabPage1");
             var combo = TestHost.Field<ComboBox>("comboBox1");
             TestHost.Call("comboBox1_DropDown", combo, EventArgs.Empty);
             TestHost.Ui(() => combo.SelectedIndex = combo.Items.IndexOf(Title));
@@ -36,20 +31,7 @@ namespace LFEncoder.Tests
 
         public void Dispose()
         {
-            TestHost.Ui(() => TestHost.Field<TabControl>("tabControl1").SelectedTab = lasttab);
             Settings.Default.onlyprogram = false;
-        }
-
-        static void PutCard(bool locked)
-        {
-            var c = TestHost.Card;
-            c["lf_type"] = "HID";
-            c["lf_data"] = Raw(1, 1);
-            c["chip"] = 1;
-            c["locked"] = locked;
-            c["readonly"] = false;
-            c["password"] = "00000000";
-            TestHost.Card = c;
         }
 
         static string Raw(ulong fc, ulong cn)
@@ -79,7 +61,7 @@ namespace LFEncoder.Tests
         public void Suprint_TwoRows_ProgrammedAndPrinted()
         {
             TestHost.SetBalance(10);
-            PutCard(false);
+            TestHost.PutCard("HID", Raw(1, 1), false);
             Settings.Default.printer = "Suprint SUP300";
             Settings.Default.onlyprogram = false;
             var before = TestHost.Lf.printtable;
@@ -105,7 +87,7 @@ namespace LFEncoder.Tests
         public void Suprint_CardNotProgrammed_StopsWith401408()
         {
             TestHost.SetBalance(10);
-            PutCard(true);
+            TestHost.PutCard("HID", Raw(1, 1), true);
             Settings.Default.printer = "Suprint SUP300";
             Settings.Default.onlyprogram = false;
             MakeTable("12", "200", "201");
@@ -122,7 +104,7 @@ namespace LFEncoder.Tests
         public void Seaory_OnlyProgram_NoPrinting()
         {
             TestHost.SetBalance(10);
-            PutCard(false);
+            TestHost.PutCard("HID", Raw(1, 1), false);
             Settings.Default.printer = "Seaory S2";
             Settings.Default.onlyprogram = true;
             MakeTable("7", "300", "300");

@@ -26,9 +26,8 @@ namespace LFEncoder.Tests
         static T F<T>(string name) { return TestHost.Field<T>(name); }
         static void Set(string box, string text) { TestHost.Ui(() => F<Control>(box).Text = text); }
         static string Text(string box) { return TestHost.Ui(() => F<Control>(box).Text); }
-        //a message box left open by an earlier test disables the form, and PerformClick then does nothing
-        static void Click(string button) { TestHost.CloseDialogs(); TestHost.Click(F<Button>(button)); }
-        static void Tab(string page) { TestHost.Ui(() => { F<TabControl>("tabControl1").SelectedTab = F<TabPage>("tabPage_HDProx"); F<TabControl>("tabControl2").SelectedTab = F<TabPage>(page); }); }
+        static void Click(string button) { TestHost.Click(F<Button>(button)); }
+        static void Tab(string page) { TestHost.ShowTab("tabPage_HDProx", page); }
         static TextBox[] Boxes() { return F<Panel>("panel1").Controls.OfType<TextBox>().ToArray(); }
         static string Credits() { return TestHost.Ui(() => ((Label)typeof(Form_Main).GetField("label_credit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestHost.Main)).Text); }
         static string NewLog(Action a) { int n = TestHost.LogText().Length; a(); return TestHost.LogText().Substring(n); }

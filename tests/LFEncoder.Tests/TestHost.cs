@@ -119,6 +119,30 @@ namespace LFEncoder.Tests
             });
         }
 
+        /// <summary>Shows a tab of Form1_lf (tabControl1's page, then tabControl2's): PerformClick does nothing on a hidden tab.</summary>
+        public static void ShowTab(string page, string innerpage = null)
+        {
+            Ui(() =>
+            {
+                Field<TabControl>("tabControl1").SelectedTab = Field<TabPage>(page);
+                if (innerpage != null)
+                    Field<TabControl>("tabControl2").SelectedTab = Field<TabPage>(innerpage);
+            });
+        }
+
+        /// <summary>Puts a writable card of this type and raw data on the reader stand-in.</summary>
+        public static void PutCard(string type, string raw, bool locked = false)
+        {
+            JObject c = Card;
+            c["lf_type"] = type;
+            c["lf_data"] = raw;
+            c["chip"] = 1;
+            c["locked"] = locked;
+            c["readonly"] = false;
+            c["password"] = "00000000";
+            Card = c;
+        }
+
         public static string LogText() { return Ui(() => Main.richTextBox_log.Text); }
 
         public static JObject Card
