@@ -244,6 +244,28 @@ namespace SyvaNor
         #endregion
 
         #region Other Format
+        //writes a 6-byte Wiegand frame with the "Other Format" layout's id (charges its credits) and reports it
+        private bool WriteOtherFormatData(byte[] data, bool usepwd, string pwd, bool writerexids, bool lockflag, string log)
+        {
+            byte WritePw;
+            byte[] passhex;
+            int layid;
+            if (!GetWritePassword(usepwd, pwd, writerexids, out WritePw, out passhex))
+                return false;
+            if (!Get_otherformat_layoutid(out layid))
+            {
+                mMainform.DisplayOut("the Format Can not loaded!NetWork Error!", Color.Red);
+                return false;
+            }
+            if (!WGIDWriteRawData(0, WritePw, passhex, lockflag ? (byte)1 : (byte)0, data, "HID", log, layid))
+            {
+                mMainform.DisplayOut("Write failed! " + log, Color.Red);
+                return false;
+            }
+            mMainform.DisplayOut("Write successfully! " + log, Color.Blue);
+            return true;
+        }
+
         //worker of buttonwriteother
         public void Writehidother()
         {
@@ -262,23 +284,9 @@ namespace SyvaNor
                 mMainform.DisplayOut("The facility code or card number is out of range for this Wiegand length!", Color.Red);
                 return;
             }
-            byte WritePw;
-            byte[] passhex;
-            int layid;
-            if (!GetWritePassword(GetCheckBoxState(checkBoxpasswordtherformatwd), GetTextBoxText(textBoxpasswordotherformatwd), GetCheckBoxState(checkBox_otherformatwriterexids), out WritePw, out passhex))
-                return;
-            if (!Get_otherformat_layoutid(out layid))
-            {
-                mMainform.DisplayOut("the Format Can not loaded!NetWork Error!", Color.Red);
-                return;
-            }
             string log = "Other Format WG" + wglen + " Parity:" + parity + " Facility Code:" + fc + " Card Number:" + cn;
-            if (!WGIDWriteRawData(0, WritePw, passhex, GetCheckBoxState(checkBoxlockotherwgdata) ? (byte)1 : (byte)0, data, "HID", log, layid))
-            {
-                mMainform.DisplayOut("Write failed! " + log, Color.Red);
+            if (!WriteOtherFormatData(data, GetCheckBoxState(checkBoxpasswordtherformatwd), GetTextBoxText(textBoxpasswordotherformatwd), GetCheckBoxState(checkBox_otherformatwriterexids), GetCheckBoxState(checkBoxlockotherwgdata), log))
                 return;
-            }
-            mMainform.DisplayOut("Write successfully! " + log, Color.Blue);
             AfterWrite(GetCheckBoxState(checkBox_readonlyotherformat), GetCheckBoxState(checkBox_eprinthother), fc.ToString(), cn.ToString(), "Other Format");
             if (GetCheckBoxState(checkBoxwgdataadd1))
                 SetTextBoxString(textBoxcardnumberother, (cn + 1).ToString());
@@ -319,23 +327,9 @@ namespace SyvaNor
                 mMainform.DisplayOut("The raw data does not match the Wiegand length!", Color.Red);
                 return;
             }
-            byte WritePw;
-            byte[] passhex;
-            int layid;
-            if (!GetWritePassword(GetCheckBoxState(checkBoxo_passwordtherformatrd), GetTextBoxText(textBoxpasswordotherformatrd), GetCheckBoxState(checkBox_otherformatrawdatarexidswrite), out WritePw, out passhex))
-                return;
-            if (!Get_otherformat_layoutid(out layid))
-            {
-                mMainform.DisplayOut("the Format Can not loaded!NetWork Error!", Color.Red);
-                return;
-            }
             string log = "Raw Data WG" + wglen + " " + wgdata;
-            if (!WGIDWriteRawData(0, WritePw, passhex, GetCheckBoxState(checkBoxlockrawdata) ? (byte)1 : (byte)0, data, "HID", log, layid))
-            {
-                mMainform.DisplayOut("Write failed! " + log, Color.Red);
+            if (!WriteOtherFormatData(data, GetCheckBoxState(checkBoxo_passwordtherformatrd), GetTextBoxText(textBoxpasswordotherformatrd), GetCheckBoxState(checkBox_otherformatrawdatarexidswrite), GetCheckBoxState(checkBoxlockrawdata), log))
                 return;
-            }
-            mMainform.DisplayOut("Write successfully! " + log, Color.Blue);
             AfterWrite(GetCheckBoxState(checkBox_readonlyrawdata), false, null, null, null);
         }
         #endregion

@@ -99,6 +99,22 @@ namespace SyvaNor
             grid.FirstDisplayedScrollingRowIndex = firstdisplayindex;
         }
 
+        //该行各字段的值（按格式检查范围）；不合格时报告并返回 false
+        private bool RowToCards(UserDefinedFormat fmt, DataRow row, int i, Dictionary<string, ulong> cards)
+        {
+            foreach (string tag in fmt.showitems.Keys)
+            {
+                ulong v;
+                if (!row.Table.Columns.Contains(tag) || !ParseLayoutValue(fmt, tag, Convert.ToString(row[tag]).Trim(), out v))
+                {
+                    mMainform.DisplayOut("Row " + (i + 1) + ": " + tag + " does not fit the Format " + fmt.FormatName + "!", Color.Red);
+                    return false;
+                }
+                cards[tag] = v;
+            }
+            return true;
+        }
+
         //按该行的格式和字段写卡
         private bool WriteBatchRow(int i, out UserDefinedFormat fmt, out Dictionary<string, ulong> cards)
         {
@@ -110,16 +126,8 @@ namespace SyvaNor
                 mMainform.DisplayOut("Row " + (i + 1) + ": the Format Can not loaded!", Color.Red);
                 return false;
             }
-            foreach (string tag in fmt.showitems.Keys)
-            {
-                ulong v;
-                if (!batchcodetable.Columns.Contains(tag) || !ParseLayoutValue(fmt, tag, Convert.ToString(row[tag]).Trim(), out v))
-                {
-                    mMainform.DisplayOut("Row " + (i + 1) + ": " + tag + " does not fit the Format " + fmt.FormatName + "!", Color.Red);
-                    return false;
-                }
-                cards[tag] = v;
-            }
+            if (!RowToCards(fmt, row, i, cards))
+                return false;
             if (!WriteByLayout(fmt, cards, GetCheckBoxState(checkBox_batchpassword), GetTextBoxText(textBox_batchpassword), GetCheckBoxState(checkBox_batchwritelock),
                 GetCheckBoxState(checkBox_batchprowriterexids), GetCheckBoxState(checkBox_readonlybatch), GetCheckBoxState(checkBox_eprinthidbatch)))
             {

@@ -197,16 +197,8 @@ namespace SyvaNor
                 if (Convert.ToString(row["Programmed"]).Trim() != "")
                     continue;
                 var cards = new Dictionary<string, ulong>();
-                foreach (string tag in fmt.showitems.Keys)
-                {
-                    ulong v;
-                    if (!table.Columns.Contains(tag) || !ParseLayoutValue(fmt, tag, Convert.ToString(row[tag]).Trim(), out v))
-                    {
-                        mMainform.DisplayOut("Row " + (i + 1) + ": " + tag + " does not fit the Format " + fmt.FormatName + "!", Color.Red);
-                        return;
-                    }
-                    cards[tag] = v;
-                }
+                if (!RowToCards(fmt, row, i, cards))
+                    return;
                 string log = LayoutLog(fmt, cards);
                 SetTextBoxString(textBox_nowprintno, cards.ContainsKey("Card Number") ? FieldText(fmt, cards["Card Number"]) : "");
                 Printer.RetMsg.Clear();
