@@ -1,5 +1,7 @@
 /* Stand-in for the native SDK of the Suprint card printer (SUP300API.dll, built here as libSUP300API.so
- * for Mono): every function that src/RalreNo/D10ND_Encoder/Printer.cs imports answers SUP300_SUCCESS (0).
+ * for Mono): every function that src/RalreNo/D10ND_Encoder/Printer.cs imports answers SUP300_SUCCESS (0), but for
+ * SUP300_Open while a handle is still open: like the printer, it is opened once at a time, and a second open answers
+ * SUP300_DEVICE_NOT_FOUND (0x82, "already open") until SUP300_Close.
  * Card moves and SUP300_TextOut print one line each to standard output, and when the environment variable
  * PRINTER_LOG names a file, the same line is appended to it (tests read what was printed from there).
  *
@@ -56,13 +58,24 @@ uint32_t SUP300_GetErrorString(int32_t iLanguage, uint32_t ErrorCode, char *RetM
     return 0;
 }
 
+static int opened; /* a handle is open */
+
 uint32_t SUP300_Open(void **hHandle, int32_t iControlType)
 {
+    if (opened) {
+        say("Open: refused, the printer is already open");
+        return 0x82;
+    }
+    opened = 1;
     *hHandle = (void *)1;
     return 0;
 }
 
-uint32_t SUP300_Close(void *hHandle) { return 0; }
+uint32_t SUP300_Close(void *hHandle)
+{
+    opened = 0;
+    return 0;
+}
 
 static void fill_dc(SUP300_PANEL_DC *dc)
 {

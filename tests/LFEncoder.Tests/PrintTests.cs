@@ -101,6 +101,22 @@ namespace LFEncoder.Tests
         }
 
         [Fact]
+        public void Suprint_OnlyProgram_EjectsEachCard()
+        {
+            TestHost.SetBalance(10);
+            TestHost.PutCard("HID", Raw(1, 1), false);
+            Settings.Default.printer = "Suprint SUP300";
+            Settings.Default.onlyprogram = true;
+            MakeTable("5", "400", "401");
+            TestHost.Click(TestHost.Field<Button>("button_startprint"));
+            // 每张卡之后打印机句柄已关，第二张卡才能再打开 / the handle is closed after each card, so the second card opens it again
+            Assert.NotEqual("", Programmed(1));
+            Assert.Equal(Raw(5, 401), TestHost.Card["lf_data"].ToString(), ignoreCase: true);
+            Assert.Equal(2, Printed().Count(l => l.Contains("EjectToStacker: card ejected to the front stacker")));
+            Assert.DoesNotContain(Printed(), l => l.Contains("TextOut"));
+        }
+
+        [Fact]
         public void Seaory_OnlyProgram_NoPrinting()
         {
             TestHost.SetBalance(10);

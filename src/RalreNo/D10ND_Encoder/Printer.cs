@@ -727,6 +727,7 @@ namespace RalreNo.D10ND_Encoder
 
             // hopper에서 카드를 집는다.
             uiRet = SUP300_HopperCardLoading(hHandle, SUP300_IC_POSITION);
+            SUP300_Close(hHandle);
             if (uiRet != SUP300_SUCCESS)
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
@@ -763,6 +764,7 @@ namespace RalreNo.D10ND_Encoder
             }
             //정출 현상
             uiRet = SUP300_CardEjectFromMultiHopper(hHandle, SUP300_MULTI_HOPPER_EJECT_REAR);
+            SUP300_Close(hHandle);
             if (uiRet != SUP300_SUCCESS)
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
@@ -802,6 +804,7 @@ namespace RalreNo.D10ND_Encoder
             // SUP300_EJECT_TO_STACKER (0) as the loading option means no further card is loaded
             // after the eject.
             uiRet = SUP300_EjectToStacker(hHandle, position, SUP300_EJECT_TO_STACKER);
+            SUP300_Close(hHandle);
             if (uiRet != SUP300_SUCCESS)
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
@@ -820,7 +823,8 @@ namespace RalreNo.D10ND_Encoder
         /// panel of the card front, then ejects the card to the front stacker. The steps must stay
         /// in this order: open, create the canvas, draw, move the card, size the print area, print,
         /// eject, close the canvas, close the printer. Returns SUP300_SUCCESS (0) or the first
-        /// failing status, and any failure stops every later step.
+        /// failing status. A failure skips the later print steps, but the canvas and the printer
+        /// that are open by then are still closed.
         /// </summary>
         public static uint ZendeVex_Krprint(int x, int y, string text, SUP300_LOGFONT m_pLF)
         {
@@ -860,6 +864,7 @@ namespace RalreNo.D10ND_Encoder
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -869,6 +874,7 @@ namespace RalreNo.D10ND_Encoder
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -878,6 +884,7 @@ namespace RalreNo.D10ND_Encoder
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -911,6 +918,7 @@ namespace RalreNo.D10ND_Encoder
                 // extents act as the limit.
                 bwidth = bgimg.Width > 1032 ? 1032 : bgimg.Width;
                 bHeight = bgimg.Height > 672 ? 672 : bgimg.Height;
+                bgimg.Dispose();
 
                 // The background goes onto the black panel DC at the origin before the text, so
                 // the text is drawn over it. SRCCOPY replaces what lies beneath, and NODITHER
@@ -920,6 +928,7 @@ namespace RalreNo.D10ND_Encoder
                 if (uiRet != SUP300_SUCCESS)
                 {
                     SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                    SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                     return uiRet;
                 }
 
@@ -935,6 +944,7 @@ namespace RalreNo.D10ND_Encoder
             if (uiRet != SUP300_SUCCESS)
             {
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -946,6 +956,7 @@ namespace RalreNo.D10ND_Encoder
             if (uiRet != SUP300_SUCCESS)
             {
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -955,6 +966,7 @@ namespace RalreNo.D10ND_Encoder
             if (uiRet != SUP300_SUCCESS)
             {
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -963,6 +975,7 @@ namespace RalreNo.D10ND_Encoder
             if (uiRet != SUP300_SUCCESS)
             {
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -971,6 +984,7 @@ namespace RalreNo.D10ND_Encoder
             if (uiRet != SUP300_SUCCESS)
             {
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -980,6 +994,7 @@ namespace RalreNo.D10ND_Encoder
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_CloseCanvas(hHandle, stPanelDC); SUP300_Close(hHandle);
                 return uiRet;
             }
 
@@ -989,6 +1004,7 @@ namespace RalreNo.D10ND_Encoder
             {
                 // 함수가 실패했을 경우 에러 메시지 획득
                 SUP300_GetErrorString(SUP300_LANGUAGE_ENGLISH, (UInt32)uiRet, RetMsg);
+                SUP300_Close(hHandle);
                 return uiRet;
             }
 

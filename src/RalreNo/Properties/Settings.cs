@@ -81,7 +81,7 @@ namespace RalreNo.Properties
         public string backgroundimage { get { return (string)this["backgroundimage"]; } set { this["backgroundimage"] = value; } }
 
         //云端地址 / cloud address
-        [UserScopedSetting, DefaultSettingValue("http://api.vendor.example/api/")]
+        [UserScopedSetting, DefaultSettingValue("https://api.vendor.example/api/")]
         public string api_url { get { return (string)this["api_url"]; } set { this["api_url"] = value; } }
 
         //读卡器串口 / the reader's serial port

@@ -15,7 +15,7 @@ namespace RalreNo.webhelper
 {
     public class WebHelper
     {
-        public static string API_URL = "http://api.vendor.example/api/";
+        public static string API_URL = "https://api.vendor.example/api/";
 
         /// <summary>
         /// 出口互联网
@@ -28,7 +28,7 @@ namespace RalreNo.webhelper
         /// </summary>
         public static bool Ping()
         {
-            var pingSender = new Ping();
+            using var pingSender = new Ping();
             var options = new PingOptions { DontFragment = true };
             var data = "ping test data";
             var buffer = Encoding.ASCII.GetBytes(data);
@@ -41,7 +41,7 @@ namespace RalreNo.webhelper
                 Console.WriteLine(@"缓冲区大小::" + reply.Buffer.Length);
                 Console.WriteLine(@"数据包是否分段::" + reply.Options.DontFragment);
             }
-            return false;
+            return reply.Status == IPStatus.Success;
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace RalreNo.webhelper
 
         public static Stream GetStreamFromUrl(string url)
         {
-            var wc = new WebClient();
+            using var wc = new WebClient();
             var bytes = wc.DownloadData(url);
             var stream = new MemoryStream(bytes);
             return stream;
