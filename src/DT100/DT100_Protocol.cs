@@ -211,6 +211,7 @@ namespace DT100
             this.devid = devid;
             this.cmdcat = cmdcat;
             this.cmd = cmd;
+            data = data ?? new byte[0];
 
             try
             {
@@ -244,7 +245,8 @@ namespace DT100
             cmdcat = buffer[5];
             cmd = buffer[6];
 
-            if ((len_h * 256 + len_l) > buffer.Length)
+            // A whole frame is the length plus SOP, the two length bytes and the XOR.
+            if ((len_h * 256 + len_l) + 4 > buffer.Length)
                 return false;
 
             if ((len_h * 256 + len_l) > 0)

@@ -49,13 +49,14 @@ namespace DT100
 
         public byte[] strToHexByte(string hexString)
         {
-            // Spaces are stripped first, so "0a ff" and "0AFF" both give {0x0A, 0xFF}.
+            // Spaces are stripped first, so "0a ff" and "0AFF" both give {0x0A, 0xFF}. An odd last
+            // digit is a byte of its own, so "ABC" gives {0xAB, 0x0C}.
             hexString = hexString.Replace(" ", "");
             if ((hexString.Length % 2) != 0)
                 hexString += " ";
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
-                returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
+                returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2).Trim(), 16);
             return returnBytes;
         }
         public string byteToHexStr(byte[] bytes)

@@ -44,9 +44,8 @@ namespace DT100
             this.xor ^= cmdcat;
             this.cmd = cmd;
             this.xor ^= cmd;            
-            // With null data the exception is caught and only printed. packetdata then stays null
-            // and end stays 0, so PacketToBytearray on this object throws. For 300 data bytes the
-            // length is len_h 0x01, len_l 0x2C.
+            // Null data is sent as no data. For 300 data bytes the length is len_h 0x01, len_l 0x2C.
+            data = data ?? new byte[0];
             try
             {
                 len_h = (byte)((data.Length) / 256);

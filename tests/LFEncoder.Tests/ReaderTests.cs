@@ -1,3 +1,4 @@
+using DT100;
 using NdefLibrary.Ndef;
 using Newtonsoft.Json.Linq;
 using RalreNo;
@@ -70,6 +71,16 @@ namespace LFEncoder.Tests
             Assert.True(TestHost.Lf.WriteFDXBRawdata(0, 0, nopwd, 0, data));
             Assert.Equal(data, TestHost.Lf.ReadFDXBRawdata());
             Assert.Equal("FDXB", (string)TestHost.Card["lf_type"]);
+        }
+
+        [Fact]
+        public void HfFrameOfPartOfItsLengthAndOddHexDigits()
+        {
+            byte[] frame = new HFRequst(0, 0x0A, 0xB0, new byte[] { 1, 2, 3 }).ToBytearray();
+            Assert.True(new HFRequst().ByteToPacket(frame));
+            // 只收到一半的帧 / a frame read only in part
+            Assert.False(new HFRequst().ByteToPacket(frame.Take(9).ToArray()));
+            Assert.Equal(new byte[] { 0xAB, 0x0C }, new DataHandle().strToHexByte("AB C"));
         }
 
         [Fact]
