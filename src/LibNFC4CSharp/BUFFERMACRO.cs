@@ -35,7 +35,7 @@ namespace LibNFC4CSharp
         }
         public static void BUFFER_APPEND_LE(BUFFERMACRO buffer, byte[] data, int offsize, int datalen)
         {
-            BUFFER_APPEND_BYTES(buffer, data, 0, offsize);
+            BUFFER_APPEND_BYTES(buffer, data, offsize, datalen);
         }
         public static int BUFFER_SIZE(BUFFERMACRO buffer)
         {

@@ -413,6 +413,7 @@ namespace LibNFC4CSharp
             des.Mode = CipherMode.ECB;
             byte[] instr = source;
             byte[] EncryptedStr = desencrypt.TransformFinalBlock(instr, 0, 8);
+            desencrypt.Dispose(); des.Dispose();
             return EncryptedStr;
 
         }
@@ -444,6 +445,7 @@ namespace LibNFC4CSharp
             des.Mode = CipherMode.ECB;
             byte[] instr = source;
             byte[] DecryptedStr = desencrypt.TransformFinalBlock(instr, 0, 8);
+            desencrypt.Dispose(); des.Dispose();
             return DecryptedStr;
         }
         /// <summary>
@@ -475,13 +477,15 @@ namespace LibNFC4CSharp
             des3.Mode = CipherMode.ECB;
             byte[] instr = source;
             byte[] EncryptedStr = des3encrypt.TransformFinalBlock(instr, 0, source.Length);
+            des3encrypt.Dispose(); des3.Dispose();
             return EncryptedStr;
 
 
         }
         /// <summary>
-        /// Goes through the public API, so the Key setter applies its checks: the key must be 16 or
-        /// 24 bytes. With zero padding the source must be a whole number of 8-byte blocks.
+        /// As in DES3_ecb_encrypt, the key is handed to the transform directly, so a key with two
+        /// equal halves (such as all zeros) is taken too; it must be 16 or 24 bytes. With zero
+        /// padding the source must be a whole number of 8-byte blocks.
         /// </summary>
         public static byte[] DES3_ecb_decrypt(byte[] source, byte[] key)
         {
@@ -494,8 +498,15 @@ namespace LibNFC4CSharp
                 des.BlockSize = 64;
                 des.Mode = CipherMode.ECB;
                 des.Padding = PaddingMode.Zeros;
-                des.Key = key;
-                using (ICryptoTransform desdecrypt = des.CreateDecryptor())
+                Type t = Type.GetType("System.Security.Cryptography.CryptoAPITransformMode");
+                object dec = t.GetField("Decrypt",
+                    System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance |
+                    System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public |
+                    System.Reflection.BindingFlags.NonPublic).GetValue(t);
+                System.Reflection.MethodInfo mi = des.GetType().GetMethod("_NewEncryptor",
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                using (ICryptoTransform desdecrypt = (ICryptoTransform)mi.Invoke(des,
+                    new object[] { key, CipherMode.ECB, null, 0, dec }))
                 {
                     byte[] instr = source;
                     byte[] DecryptedStr = desdecrypt.TransformFinalBlock(instr, 0, instr.Length);

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Freevision;
 using System.IO;
+using LibNFC4CSharp;
 using RalreNo;
 using Xunit;
 
@@ -46,6 +47,17 @@ namespace LFEncoder.Tests
             Assert.True(HIDCode.H10304Decode(HIDCode.FormatToH10304(777, 123456), ref fc, ref card));
             Assert.Equal(777, fc);
             Assert.Equal(123456u, card);
+            // a 48-bit Corporate 1000 frame (12 bytes) is not H10304
+            Assert.False(HIDCode.H10304Decode(HIDCode.FormatToCorporate1000_48bit(1, 1), ref fc, ref card));
+        }
+
+        [Fact]
+        public void BufferAppendLe_FromOffsetForLength()
+        {
+            BUFFERMACRO buf = new BUFFERMACRO();
+            BUFFERMACRO.BUFFER_INIT(buf, 8);
+            BUFFERMACRO.BUFFER_APPEND_LE(buf, new byte[] { 1, 2, 3, 4 }, 1, 2);
+            Assert.Equal(new byte[] { 2, 3 }, buf.GetData());
         }
 
         [Fact]

@@ -393,9 +393,9 @@ namespace System.Freevision
             return true;
         }
         /// <summary>
-        /// Decodes lengths 24..40. The table row is indexed by WGLEN-24 and gives the FC and
-        /// card-number bit counts. PARITY returns 64 when the half-split check gives even/odd, plus
-        /// 0..3 from the table-based check.
+        /// Decodes lengths 24..40; any other length returns false. The table row is indexed by
+        /// WGLEN-24 and gives the FC and card-number bit counts. PARITY returns 64 when the
+        /// half-split check gives even/odd, plus 0..3 from the table-based check.
         /// </summary>
         public static bool OtherFormatDecode(ref byte WGLEN, ref byte PARITY, ref ushort FC, ref uint Cardnumber, byte[] Rawdata)
         {
@@ -428,7 +428,7 @@ namespace System.Freevision
             };
             BitBuffer rawdatabit = new BitBuffer(Rawdata, true);
 
-            if (!CheckWGLength(ref WGLEN, Rawdata))
+            if (!CheckWGLength(ref WGLEN, Rawdata) || WGLEN > 40)
             {
                 return false;
             }
