@@ -61,7 +61,8 @@ namespace SyvaNor
                 isok = WebHelper.GetLayoutList(mMainform.token, Settings.Default.company_id, out jo);
                 if (isok)
                 {
-                    formatnamelist = JsonConvert.DeserializeObject<LayoutList[]>(jo["result"].ToString());
+                    // 工作线程用自己的列表，不动下拉框选择所用的 formatnamelist / the worker keeps its own list
+                    LayoutList[] formatnamelist = JsonConvert.DeserializeObject<LayoutList[]>(jo["result"].ToString());
                     if (formatnamelist != null)
                     {
                         for (int i = 0; i < formatnamelist.Length; i++)
@@ -400,7 +401,7 @@ namespace SyvaNor
         /// Loads the chosen layout for the programming panel and builds one label, one input box
         /// and one range label per field. The SelectedIndex is used as an index into
         /// formatnamelist. This assumes the list has not been replaced since the drop-down filled
-        /// the items, and other drop-downs and the auto evaluation also overwrite formatnamelist.
+        /// the items, and the other drop-down also overwrites formatnamelist.
         /// </summary>
         private void comboBox_userdefinedformat_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -496,7 +497,8 @@ namespace SyvaNor
                                 else
                                     labelranges[i].Text = "0~" + range.ToString();
                                 labletag[i].Text = tag;
-                                SizeF size = labletag[i].CreateGraphics().MeasureString(longtag, labletag[i].Font);
+                                SizeF size;
+                                using (Graphics g = labletag[i].CreateGraphics()) size = g.MeasureString(longtag, labletag[i].Font);
                                 labletag[i].Size = size.ToSize();
                                 labletag[i].AutoSize = true;
                                 labletag[i].TextAlign = ContentAlignment.MiddleLeft;
@@ -512,7 +514,8 @@ namespace SyvaNor
 
                     }
                     // The panel is cleared before the new controls are added, so the controls of
-                    // the previous layout do not pile up.
+                    // the previous layout do not pile up; they are disposed, releasing their handles.
+                    foreach (Control c in panel1.Controls.OfType<Control>().ToArray()) c.Dispose();
                     panel1.Controls.Clear();
                     panel1.Controls.AddRange(labletag);
                     panel1.Controls.AddRange(nums);
@@ -758,7 +761,8 @@ namespace SyvaNor
                     else
                         labelranges[i].Text = "0~" + range.ToString();
                     labletag[i].Text = tag;
-                    SizeF size = labletag[i].CreateGraphics().MeasureString(longtag, labletag[i].Font);
+                    SizeF size;
+                    using (Graphics g = labletag[i].CreateGraphics()) size = g.MeasureString(longtag, labletag[i].Font);
                     labletag[i].Size = size.ToSize();
                     labletag[i].AutoSize = true;
                     labletag[i].TextAlign = ContentAlignment.MiddleLeft;
@@ -771,13 +775,15 @@ namespace SyvaNor
                     labelranges[i].Top = 5 + i * 50;
 
                 }
+                foreach (Control c in panel2.Controls.OfType<Control>().Except(new Control[] { label97, textBox_pendno, button_printcreatedatatable, button_printimportexcel }).ToArray()) c.Dispose();
                 panel2.Controls.Clear();
                 panel2.Controls.AddRange(labletag);
                 panel2.Controls.AddRange(nums);
                 panel2.Controls.AddRange(labelranges);
                 // The pending-number label is measured against its own text and placed one row
                 // below the last field.
-                SizeF stringSize = label97.CreateGraphics().MeasureString(label97.Text, label97.Font);
+                SizeF stringSize;
+                using (Graphics g = label97.CreateGraphics()) stringSize = g.MeasureString(label97.Text, label97.Font);
                 label97.Size = stringSize.ToSize();
                 label97.AutoSize = true;
                 label97.TextAlign = ContentAlignment.MiddleLeft;

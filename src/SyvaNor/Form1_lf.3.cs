@@ -105,9 +105,8 @@ namespace SyvaNor
                 if (ret)
                     break;
             }
-            // Both conditions must hold. A write that succeeds only on the last of the 20 attempts
-            // leaves trys at 0, so this call takes the failure branch below.
-            if (ret && trys > 0)
+            // A write that succeeds on any of the 20 attempts, the last one too, goes on to printing.
+            if (ret)
             {
                 //configure the read-only
                 if (GetCheckBoxState(checkBox_readonlyprogramprint))
@@ -233,6 +232,7 @@ namespace SyvaNor
                             }
                             catch(Exception e)
                             {
+                                Win32Api.DeleteDC(DC);
                                 Printer.RetMsg.Append("Exception Occured While Printing" + e.Message + e.StackTrace);
                                 return uint.MaxValue;
                             }
@@ -261,10 +261,10 @@ namespace SyvaNor
                                         Printer.RetMsg.Append("Printer offline!");
                                         return uint.MaxValue;
                                     }
-                                    // While the printer is printing or warming up the loop keeps
-                                    // polling. Any other status hands off to the SDK status query
-                                    // below.
-                                    if ((pstatus == (PrinterStatus.打印))|| (pstatus == (PrinterStatus.预热)))
+                                    // Idle ends the job with success. While the printer is printing
+                                    // or warming up the loop keeps polling. Any other status hands
+                                    // off to the SDK status query below.
+                                    if ((pstatus == (PrinterStatus.打印))|| (pstatus == (PrinterStatus.预热)) || (pstatus == (PrinterStatus.空闲)))
                                     {
                                         if (pstatus == (PrinterStatus.空闲))
                                         {
@@ -377,7 +377,7 @@ namespace SyvaNor
                                     Printer.RetMsg.Append("Printer offline!");
                                     return uint.MaxValue;
                                 }
-                                if ((pstatus == (PrinterStatus.打印)) || (pstatus == (PrinterStatus.预热)))
+                                if ((pstatus == (PrinterStatus.打印)) || (pstatus == (PrinterStatus.预热)) || (pstatus == (PrinterStatus.空闲)))
                                 {
                                     if (pstatus == (PrinterStatus.空闲))
                                     {
@@ -636,7 +636,7 @@ namespace SyvaNor
             bool bol = RalreNo.webhelper.WebHelper.GetLayoutList(mMainform.token, RalreNo.Properties.Settings.Default.company_id, out result);
             if (bol)
             {
-                formatnamelist = Newtonsoft.Json.JsonConvert.DeserializeObject<LayoutList[]>(result["result"].ToString());
+                LayoutList[] formatnamelist = Newtonsoft.Json.JsonConvert.DeserializeObject<LayoutList[]>(result["result"].ToString());
                 if (null != formatnamelist)
                     for (int p = 0; p < formatnamelist.Length; p++)
                     {

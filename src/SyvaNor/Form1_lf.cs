@@ -372,15 +372,15 @@ namespace SyvaNor
         private delegate void delesettextboxstring(TextBox box, string str);
 
         /// <summary>
-        /// The input is kept to hex digits by dropping the last character whenever the text stops
-        /// matching. This relies on invalid characters being typed at the end.
+        /// The input is kept to hex digits by dropping each character that is not one, wherever it
+        /// was typed or pasted.
         /// </summary>
         private void CheckHexInput_textchanged(object sender, EventArgs e)
         {
             Regex reg = new Regex("^[0-9a-fA-F]*$");
             if (!reg.IsMatch(((TextBox)sender).Text))
             {
-                ((TextBox)sender).Text = ((TextBox)sender).Text.Remove(((TextBox)sender).Text.Length - 1);
+                ((TextBox)sender).Text = Regex.Replace(((TextBox)sender).Text, "[^0-9a-fA-F]", "");
                 ((TextBox)sender).SelectionStart = ((TextBox)sender).Text.Length;
             }
         }
